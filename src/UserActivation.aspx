@@ -1,0 +1,1 @@
+<%@ Page Language="C#" CodeFile="UserActivation.aspx.cs" Inherits="EndUser_UserActivation" %>
