@@ -21,8 +21,7 @@ using FT.UserBL;
             {
                 if (IsPostBack == false)
                 {
-                    NameValueCollection nvcUrlValues = new NameValueCollection();
-                    nvcUrlValues = RequestManager.GetNameValueCollection();
+                    NameValueCollection nvcUrlValues = RequestManager.GetNameValueCollection();
 
                     string strGUID = nvcUrlValues["Id"];
                     SqlCommand sqlComm = new SqlCommand();
