@@ -31,7 +31,6 @@ using FT.UserBL;
                         string strCon = GenericConfigManager.WEBADMIN_CONN_STRING;
                         DataSet ds = new DataSet();
                         SqlDataAdapter da = new SqlDataAdapter();
-                        DataTable descTable = new DataTable();
 
                         sqlComm.CommandText = "EXEC stp_WAVTSGetGUIDUserDetails @Id, 2";
                         sqlComm.Parameters.AddWithValue("@Id", strGUID);
@@ -46,7 +45,6 @@ using FT.UserBL;
                         }
                         if (ds.Tables[0].Rows.Count > 0)
                         {
-                            DataTable dt = ds.Tables[0];
                             try
                             {
                                 User user = new User();
